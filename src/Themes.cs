@@ -1,0 +1,5 @@
+public enum Themes
+{
+	Theme1,
+	Theme2
+}
